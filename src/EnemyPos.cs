@@ -1,0 +1,17 @@
+using UnityEngine;
+
+public class EnemyPos : MonoBehaviour {
+	public Transform[] initialPos;
+	// Use this for initialization
+	void Start () {
+		// Integer Random.Range excludes the max, so any index is valid; initialPos must not be
+		// empty.
+		gameObject.transform.transform.position = initialPos[Random.Range (0, initialPos.Length)].transform.position;
+
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+}
