@@ -23,7 +23,7 @@ public class CivilRandomPosition : MonoBehaviour {
 		for(int i=0;i<ReqCivils ;i++)
 		{
 			// Prefabs must be in Resources/Civilions and be named Civil followed by a number.
-			Instantiate(Resources.Load("Civilions/Civil" + Random.Range(1, civilsInStock)), bornPos[Random.Range(0,bornPos.Length-1)].transform.position, transform.rotation);
+			Instantiate(Resources.Load("Civilions/Civil" + Random.Range(1, civilsInStock)), bornPos[Random.Range(0,bornPos.Length)].transform.position, transform.rotation);
 		}	
 	}
 void Update () 

@@ -26,7 +26,7 @@ public class CivillionAI : MonoBehaviour {
 		if(fakeCivil)return;
 		anim.SetBool("canWalk", true);
 		target = GameObject.FindGameObjectsWithTag("CivillionTarget");
-		pos = Random.Range(0, target.Length-1);
+		pos = Random.Range(0, target.Length);
 		s = target[pos].transform.position;
 		transform.LookAt(s);
 		nav.destination = s;
@@ -68,7 +68,7 @@ public class CivillionAI : MonoBehaviour {
 	}
 	void AssignNewPos()
 	{
-		nextTarget = Random.Range(0, target.Length-1);
+		nextTarget = Random.Range(0, target.Length);
 		// When the new target matches the current one, the next index is taken, wrapping round, so
 		// the civilian moves on as long as there are two or more targets.
 		if(pos == nextTarget)

@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Tracks health from 100, lights fire effects at thresholds and swaps in fakeModel after health
-/// drops below zero.
+/// Tracks health from 100, lights fire effects at thresholds and swaps in fakeModel once health
+/// drops to zero or below.
 /// </summary>
 public class Enemyhealth : MonoBehaviour {
 	private int animal_health;
@@ -34,8 +34,8 @@ public class Enemyhealth : MonoBehaviour {
 	{
 		animal_health=animal_health - damaghValue;
 
-		// Exactly 0 still counts as alive, e.g. 100 minus 100 leaves an empty bar but no swap.
-		if(animal_health>=0)
+		// The bar is set while the robot is alive; at 0 or below it dies.
+		if(animal_health>0)
 		{
 			// At 60 or less the chest fire shows, at 20 or less both side fires; none are switched
 			// off here.
@@ -51,7 +51,7 @@ public class Enemyhealth : MonoBehaviour {
 			
 		}
 	
-		if(animal_health<0)
+		if(animal_health<=0)
 		{
 			if(last_Robot)
 			{

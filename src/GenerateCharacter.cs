@@ -12,8 +12,10 @@ public class GenerateCharacter : MonoBehaviour
 		{
 		
 				// Spawns one enemy and one vip at random spots; both arrays must not be empty.
-				GameObject temp = Instantiate (enemy, enemyPos [Random.Range (0, enemyPos.Length)].transform.position, enemyPos [Random.Range (0, enemyPos.Length)].transform.rotation)as GameObject;
-				GameObject temp2 = Instantiate (vip, vipPos [Random.Range (0, vipPos.Length)].transform.position, vipPos [Random.Range (0, vipPos.Length)].transform.rotation)as GameObject;
+				Transform enemySpot = enemyPos [Random.Range (0, enemyPos.Length)].transform;
+				Transform vipSpot = vipPos [Random.Range (0, vipPos.Length)].transform;
+				GameObject temp = Instantiate (enemy, enemySpot.position, enemySpot.rotation)as GameObject;
+				GameObject temp2 = Instantiate (vip, vipSpot.position, vipSpot.rotation)as GameObject;
 		
 		}
 	
