@@ -76,7 +76,7 @@ class Program
 
 		Engine.Run(5);
 
-		foreach (string name in new[] { "Civilian", "Enemy(Clone)", "VIP(Clone)" }.Concat(Enumerable.Range(1, 2).Select(n => "Civil" + n + "(Clone)")))
+		foreach (string name in new[] { "Civilian", "Enemy(Clone)", "VIP(Clone)", "Civil1(Clone)", "Civil2(Clone)" })
 		{
 			GameObject character = GameObject.Find(name);
 			if (character != null)

@@ -115,7 +115,7 @@ namespace UnityEngine
 					b.awoken = b.started = false;
 				copy.components.Add(k);
 			}
-			foreach (Transform child in transform.children.ToList())
+			foreach (Transform child in transform.children)
 				child.gameObject.Copy(copy.transform);
 			return copy;
 		}
