@@ -83,6 +83,7 @@ public class AnimalsHealth : MonoBehaviour {
 			{
 				// Untagging stops EnemyCrossFiring from firing again and marks the body as dead.
 				gameObject.tag = "Untagged";
+				CancelInvoke("MayRun");
 				anim.SetBool("canDie", true);
 				print ("MUST BE DESTROY");
 				// Stop is called only on an enabled agent.
