@@ -59,8 +59,6 @@ public class AnimalsHealth : MonoBehaviour {
 		if(characterType.Equals("Enemy") && currentHealth>=75)
 		{
 			anim.SetBool("getHit", true);
-			var clip  = anim.GetFloat("Exit Time");
-			var flasdoo = anim.name;
 			nav.Stop(true);
 			Invoke("MayRun", 0.9f);
 		}

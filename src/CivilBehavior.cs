@@ -68,7 +68,7 @@ public class CivilBehavior : MonoBehaviour {
 		// The blood is moved 0.05 back on z, presumably so it does not sit exactly at the body's
 		// position.
 		Vector3 temp = new Vector3(transform.position.x, transform.position.y, transform.position.z - 0.05f);
-		GameObject vlood = Instantiate( bloodOnGroung, temp, transform.rotation) as GameObject;
+		Instantiate( bloodOnGroung, temp, transform.rotation);
 	}
 
 	IEnumerator GameOver()

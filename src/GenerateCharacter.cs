@@ -14,8 +14,8 @@ public class GenerateCharacter : MonoBehaviour
 				// Spawns one enemy and one vip at random spots; both arrays must not be empty.
 				Transform enemySpot = enemyPos [Random.Range (0, enemyPos.Length)].transform;
 				Transform vipSpot = vipPos [Random.Range (0, vipPos.Length)].transform;
-				GameObject temp = Instantiate (enemy, enemySpot.position, enemySpot.rotation)as GameObject;
-				GameObject temp2 = Instantiate (vip, vipSpot.position, vipSpot.rotation)as GameObject;
+				Instantiate (enemy, enemySpot.position, enemySpot.rotation);
+				Instantiate (vip, vipSpot.position, vipSpot.rotation);
 		
 		}
 	
