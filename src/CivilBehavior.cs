@@ -22,27 +22,27 @@ public class CivilBehavior : MonoBehaviour {
 	
 	}
 
-	public void IdlecivilResponse(GameObject cvil, GameObject Root)
+	public void IdlecivilResponse(GameObject civil, GameObject root)
 	{
 		// Untagging keeps the same target from being handled twice.
-		Root.transform.gameObject.tag = "Untagged";
-		Root.GetComponent<Animator>().SetBool("canDie", true);
+		root.transform.gameObject.tag = "Untagged";
+		root.GetComponent<Animator>().SetBool("canDie", true);
 		Invoke("spreadBlood", 2);
 
 	}
-	public void CivilResponse(GameObject cvil, GameObject Root)
+	public void CivilResponse(GameObject civil, GameObject root)
 	{
 
-		dieCivilion(cvil, Root);
+		dieCivilion(civil, root);
 		
 	}
 
-	public void VIPResponse(GameObject cvil, GameObject Root)
+	public void VIPResponse(GameObject civil, GameObject root)
 	{
 		//Make it as a tag
-		cvil.tag = "Untagged";
-		Root.GetComponent<NavMeshAgent>().speed = 0;
-		Root.GetComponent<Animator>().SetBool("canDie", true);
+		civil.tag = "Untagged";
+		root.GetComponent<NavMeshAgent>().speed = 0;
+		root.GetComponent<Animator>().SetBool("canDie", true);
 		Invoke("spreadBlood", 2);
 	}
 
@@ -67,8 +67,8 @@ public class CivilBehavior : MonoBehaviour {
 	{
 		// The blood is moved 0.05 back on z, presumably so it does not sit exactly at the body's
 		// position.
-		Vector3 temp = new Vector3(transform.position.x, transform.position.y, transform.position.z - 0.05f);
-		Instantiate( bloodOnGroung, temp, transform.rotation);
+		Vector3 bloodPosition = new Vector3(transform.position.x, transform.position.y, transform.position.z - 0.05f);
+		Instantiate( bloodOnGroung, bloodPosition, transform.rotation);
 	}
 
 	IEnumerator GameOver()

@@ -7,8 +7,8 @@ public class CivillionAI : MonoBehaviour {
 
 	GameObject[] target;
 	NavMeshAgent nav;
-	Vector3 s;
-	int pos;
+	Vector3 destination;
+	int currentTarget;
 	public bool canUpdate;
 	public bool fakeCivil;
 	public bool startUpdate;
@@ -26,10 +26,10 @@ public class CivillionAI : MonoBehaviour {
 		if(fakeCivil)return;
 		anim.SetBool("canWalk", true);
 		target = GameObject.FindGameObjectsWithTag("CivillionTarget");
-		pos = Random.Range(0, target.Length);
-		s = target[pos].transform.position;
-		transform.LookAt(s);
-		nav.destination = s;
+		currentTarget = Random.Range(0, target.Length);
+		destination = target[currentTarget].transform.position;
+		transform.LookAt(destination);
+		nav.destination = destination;
 		// Arrival checks start one second later, giving the agent time to compute a path first.
 		Invoke("StartUpdate", 1);
 	}
@@ -71,15 +71,15 @@ public class CivillionAI : MonoBehaviour {
 		nextTarget = Random.Range(0, target.Length);
 		// When the new target matches the current one, the next index is taken, wrapping round, so
 		// the civilian moves on as long as there are two or more targets.
-		if(pos == nextTarget)
+		if(currentTarget == nextTarget)
 		{
 			nextTarget++;
 			nextTarget = nextTarget%target.Length;
-			pos = nextTarget;
+			currentTarget = nextTarget;
 		}
-		else if(pos != nextTarget)
+		else if(currentTarget != nextTarget)
 		{
-			pos = nextTarget;
+			currentTarget = nextTarget;
 		}
 	}
 }

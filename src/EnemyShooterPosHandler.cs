@@ -6,12 +6,12 @@ public class EnemyShooterPosHandler : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		// Swaps the enemy with one random person, so the set of occupied spots stays the same.
-		int myRandomint = Random.Range (0, totalPeople.Length);
+		int randomPerson = Random.Range (0, totalPeople.Length);
 		// Both positions are copied first, before either object is moved.
 		Vector3 enemytemp = enemy.transform.position;
-		Vector3 peopletemp = totalPeople [myRandomint].transform.position;
+		Vector3 peopletemp = totalPeople [randomPerson].transform.position;
 		enemy.transform.position = peopletemp;
-		totalPeople [myRandomint].transform.position = enemytemp;
+		totalPeople [randomPerson].transform.position = enemytemp;
 	}
 	
 	// Update is called once per frame

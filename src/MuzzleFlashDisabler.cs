@@ -6,40 +6,40 @@ using UnityEngine;
 public class MuzzleFlashDisabler : MonoBehaviour {
 
 	int counter;
-	int temp;
+	int burstLength;
 	public void MuzzleFlashOnner()
 	{
 		counter = 0;
 		// Gives 2 to 6 hides per burst.
-		temp = Random.Range(2, 7);
-		Invoke("Abc", 0.05f);
+		burstLength = Random.Range(2, 7);
+		Invoke("HideFlash", 0.05f);
 	}
 
 	/// <summary>
 	/// Each pass hides the mesh; a burst ends on a hide, so the flash is left invisible.
 	/// </summary>
-	void Abc()
+	void HideFlash()
 	{
-		CancelInvoke("Abc");
+		CancelInvoke("HideFlash");
 		gameObject.GetComponent<MeshRenderer>().enabled = false;
 		
 		counter++;
-		if(counter>=temp)
+		if(counter>=burstLength)
 		{
 
-			CancelInvoke("Xyz");
+			CancelInvoke("ShowFlash");
 			return;
 		}
-		Invoke("Xyz", 0.05f);
+		Invoke("ShowFlash", 0.05f);
 
 	}
-	void Xyz()
+	void ShowFlash()
 	{
-		CancelInvoke("Xyz");
+		CancelInvoke("ShowFlash");
 		gameObject.GetComponent<MeshRenderer>().enabled = true;
 		
 		// The flash stays visible for 0.09s and hidden for 0.05s.
-		Invoke("Abc", 0.09f);
+		Invoke("HideFlash", 0.09f);
 
 	}
 }

@@ -23,9 +23,9 @@ public class SelectedEnemyImage : MonoBehaviour {
 		{
 			// This needs a ReplaceTerroristMaterial in the scene; texArray needs at least two
 			// entries.
-			ReplaceTerroristMaterial terroristIndex = FindObjectOfType<ReplaceTerroristMaterial>();
-			Debug.Log("sadsadasdsad" +terroristIndex.randomTexture);
-			if(terroristIndex.randomTexture == 0)
+			ReplaceTerroristMaterial terrorist = FindObjectOfType<ReplaceTerroristMaterial>();
+			Debug.Log("sadsadasdsad" +terrorist.randomTexture);
+			if(terrorist.randomTexture == 0)
 			{
 				Debug.Log ("UNIFORM IS 1");
 				tex.mainTexture = texArray[0];

@@ -25,10 +25,10 @@ public class zoom_lebel : MonoBehaviour {
         }
         max = max / 31;
         min = 40 + (max - 1) * 3;
-        int abc = 60 - min;
-        abc = abc / 3;
-        // Worked example: 31/31 = 1, min = 40, abc = (60 - 40) / 3 = 6, result 3 - 6 + 6 = 3.
-        max_zoom_value = 3 - abc + 6;
+        int steps = 60 - min;
+        steps = steps / 3;
+        // Worked example: 31/31 = 1, min = 40, steps = (60 - 40) / 3 = 6, result 3 - 6 + 6 = 3.
+        max_zoom_value = 3 - steps + 6;
 
     }
     // Update is called once per frame
