@@ -25,7 +25,7 @@ public class CivilBehavior : MonoBehaviour {
 	public void IdlecivilResponse(GameObject civil, GameObject root)
 	{
 		// Untagging keeps the same target from being handled twice.
-		root.transform.gameObject.tag = "Untagged";
+		root.tag = "Untagged";
 		root.GetComponent<Animator>().SetBool("canDie", true);
 		Invoke("spreadBlood", 2);
 

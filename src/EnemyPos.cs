@@ -6,7 +6,7 @@ public class EnemyPos : MonoBehaviour {
 	void Start () {
 		// Integer Random.Range excludes the max, so any index is valid; initialPos must not be
 		// empty.
-		gameObject.transform.transform.position = initialPos[Random.Range (0, initialPos.Length)].transform.position;
+		transform.position = initialPos[Random.Range (0, initialPos.Length)].position;
 
 	}
 	
