@@ -8,11 +8,11 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 // Each test plays the game's scripts on the engine stand-in, from a scene built the way example/Program.cs builds one.
-public class JobTests
+public class ScriptTests
 {
 	StringWriter console = new StringWriter();
 
-	public JobTests ()
+	public ScriptTests ()
 	{
 		Engine.Reset();
 		Console.SetOut(console);
